@@ -159,7 +159,10 @@ namespace Cymeto.Windows.Controls
                 DirectoryInfo[] directories = dir.GetDirectories();
                 for (int i = 0; i < directories.Length; i++)
                 {
-                    GetDirectorySize(directories[i]);
+                    // A link to a folder is not followed: its files are counted where they are,
+                    // and a link back up the tree would be walked without end.
+                    if ((directories[i].Attributes & FileAttributes.ReparsePoint) == 0)
+                        GetDirectorySize(directories[i]);
                 }
 
                 // Shows the running total after each folder. Refresh forces a repaint because the
