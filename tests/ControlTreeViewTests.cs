@@ -133,6 +133,23 @@ namespace Tests
         }
 
         [Fact]
+        public void NodeMouseMoveIsNotRaisedAgainWhileItsHandlerRuns()
+        {
+            // As under Mono, where a drag started in the handler sends its moves to the node.
+            int calls = 0;
+            _tree.NodeMouseMove += (sender, e) =>
+            {
+                calls++;
+                Raise(_child, "OnMouseMove", Press(MouseButtons.Left));
+            };
+
+            Raise(_child, "OnMouseMove", Press(MouseButtons.Left));
+            Raise(_child, "OnMouseMove", Press(MouseButtons.Left));
+
+            Assert.Equal(2, calls);
+        }
+
+        [Fact]
         public void MousePressSelectsTheNodeBeforeNodeMouseDown()
         {
             ControlTreeNode selectedThen = null;

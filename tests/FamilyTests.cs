@@ -114,6 +114,25 @@ namespace Tests
         }
 
         [Fact]
+        public void CardKeepsItsWidthWhenSwitchedToAndFromEditMode()
+        {
+            using (ControlTreeViewDemo.ControlTreeViewDemo form = DemoForm())
+            {
+                ControlTreeNode root = Find<ControlTreeView>(form, "familyTreeView").Nodes.Single();
+                Find<Button>(root.Controls[0], "bResize").PerformClick();
+                Application.DoEvents();
+                int width = root.Width;
+
+                Button edit = Find<Button>(root.Controls[0], "bEdit");
+                edit.PerformClick();
+                edit.PerformClick();
+                Application.DoEvents();
+
+                Assert.Equal(width, root.Width);
+            }
+        }
+
+        [Fact]
         public void FamilyTreeTabShowsTheMembersAsNodesUnderNodes()
         {
             using (ControlTreeViewDemo.ControlTreeViewDemo form = DemoForm(db =>

@@ -15,6 +15,7 @@ namespace Cymeto.Windows.Controls
     {
         private readonly ControlTreeNodeCollection _nodes;
         private bool _expanded = true;
+        private bool _inMouseMove;
         private ToolTip _toolTip;
         private string _toolTipText = "";
 
@@ -175,12 +176,24 @@ namespace Cymeto.Windows.Controls
             }
         }
 
+        /// <summary>
+        /// A NodeMouseMove handler may start a drag (DoDragDrop). Under Mono the mouse moves of that
+        /// drag come back to this node while it runs; they must not start it again.
+        /// </summary>
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            if (TreeView != null)
+            if (TreeView != null && !_inMouseMove)
             {
-                TreeView.RaiseNodeMouseMove(this, e);
+                _inMouseMove = true;
+                try
+                {
+                    TreeView.RaiseNodeMouseMove(this, e);
+                }
+                finally
+                {
+                    _inMouseMove = false;
+                }
             }
         }
 

@@ -583,9 +583,9 @@ namespace FamilyControl
             this.ResumeLayout();
             if (_Expanded)
             {
-                // Expanded, the buttons sit at the top-right corner. For example, Right 402 and
-                // width 20 give bResize at 382 and bEdit at 362, matching the designer layout.
-                bResize.Left = this.Right - bResize.Width;
+                // Expanded, the buttons sit at the top-right corner, inside the client area, so
+                // that AutoSize keeps the width.
+                bResize.Left = this.ClientSize.Width - bResize.Width;
                 bEdit.Left = bResize.Left - bEdit.Width;
             }
             else
