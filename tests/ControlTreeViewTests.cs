@@ -135,12 +135,13 @@ namespace Tests
         [Fact]
         public void NodeMouseMoveIsNotRaisedAgainWhileItsHandlerRuns()
         {
-            // As under Mono, where a drag started in the handler sends its moves to the node.
+            // As under Mono, where a drag started in the handler sends its moves to the nodes.
             int calls = 0;
             _tree.NodeMouseMove += (sender, e) =>
             {
                 calls++;
                 Raise(_child, "OnMouseMove", Press(MouseButtons.Left));
+                Raise(_root2, "OnMouseMove", Press(MouseButtons.Left));
             };
 
             Raise(_child, "OnMouseMove", Press(MouseButtons.Left));

@@ -15,7 +15,6 @@ namespace Cymeto.Windows.Controls
     {
         private readonly ControlTreeNodeCollection _nodes;
         private bool _expanded = true;
-        private bool _inMouseMove;
         private ToolTip _toolTip;
         private string _toolTipText = "";
 
@@ -176,24 +175,12 @@ namespace Cymeto.Windows.Controls
             }
         }
 
-        /// <summary>
-        /// A NodeMouseMove handler may start a drag (DoDragDrop). Under Mono the mouse moves of that
-        /// drag come back to this node while it runs; they must not start it again.
-        /// </summary>
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            if (TreeView != null && !_inMouseMove)
+            if (TreeView != null)
             {
-                _inMouseMove = true;
-                try
-                {
-                    TreeView.RaiseNodeMouseMove(this, e);
-                }
-                finally
-                {
-                    _inMouseMove = false;
-                }
+                TreeView.RaiseNodeMouseMove(this, e);
             }
         }
 

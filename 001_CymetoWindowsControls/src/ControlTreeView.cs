@@ -37,6 +37,7 @@ namespace Cymeto.Windows.Controls
         private FlowDirection _nodeLayoutFlowDirection = FlowDirection.LeftToRight;
         private bool _layingOut;
         private bool _layoutPending;
+        private bool _inNodeMouseMove;
 
         public event MouseEventHandler NodeMouseDown;
         public event MouseEventHandler NodeMouseMove;
@@ -437,11 +438,23 @@ namespace Cymeto.Windows.Controls
             }
         }
 
+        /// <summary>
+        /// A NodeMouseMove handler may start a drag (DoDragDrop). Under Mono the mouse moves of that
+        /// drag come to the nodes under the mouse while it runs; they must not start another one.
+        /// </summary>
         internal void RaiseNodeMouseMove(ControlTreeNode node, MouseEventArgs e)
         {
-            if (NodeMouseMove != null)
+            if (NodeMouseMove != null && !_inNodeMouseMove)
             {
-                NodeMouseMove(node, e);
+                _inNodeMouseMove = true;
+                try
+                {
+                    NodeMouseMove(node, e);
+                }
+                finally
+                {
+                    _inNodeMouseMove = false;
+                }
             }
         }
 
