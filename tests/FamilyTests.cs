@@ -146,25 +146,40 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Add Child from the node's context menu, as a right press on its border opens it; the
+        /// child is named and saved, and its node returned.
+        /// </summary>
+        private static ControlTreeNode AddChild(ControlTreeView tree, ControlTreeNode node, string firstName)
+        {
+            Cursor.Position = tree.PointToScreen(new Point(node.Left + 2, node.Top + 2));
+            Raise(node, "OnMouseDown", Press(MouseButtons.Right));
+            node.ContextMenuStrip.Items["addChildToolStripMenuItem"].PerformClick();
+
+            ControlTreeNode childNode = node.Nodes[node.Nodes.Count - 1];
+            FamilyControl.FamilyControl child = (FamilyControl.FamilyControl)childNode.Controls[0];
+            Find<Button>(child, "bEdit").PerformClick();
+            child.FirstName.Text = firstName;
+            Find<Button>(child, "bSave").PerformClick();
+            Application.DoEvents();
+            return childNode;
+        }
+
         [Fact]
         public void AddChildFromTheContextMenuIsSavedUnderThatMember()
         {
             using (ControlTreeViewDemo.ControlTreeViewDemo form = DemoForm())
             {
                 ControlTreeView tree = Find<ControlTreeView>(form, "familyTreeView");
-                ControlTreeNode root = tree.Nodes.Single();
-                // A right press on the node's border; the menu then finds the node under that point.
-                Cursor.Position = tree.PointToScreen(new Point(root.Left + 2, root.Top + 2));
-                Raise(root, "OnMouseDown", Press(MouseButtons.Right));
-                root.ContextMenuStrip.Items["addChildToolStripMenuItem"].PerformClick();
-
-                FamilyControl.FamilyControl child = (FamilyControl.FamilyControl)root.Nodes.Single().Controls[0];
-                Find<Button>(child, "bEdit").PerformClick();
-                child.FirstName.Text = "Anna";
-                Find<Button>(child, "bSave").PerformClick();
+                ControlTreeNode anna = AddChild(tree, tree.Nodes.Single(), "Anna");
 
                 Assert.Equal("Anna", Load(2, DemoDatabase).FirstName.Text);
                 Assert.Equal(1, Load(2, DemoDatabase).ParentID);
+
+                // A child added and saved in this session takes its own children.
+                AddChild(tree, anna, "Lena");
+                Assert.Equal("Lena", Load(3, DemoDatabase).FirstName.Text);
+                Assert.Equal(2, Load(3, DemoDatabase).ParentID);
             }
         }
 
@@ -177,9 +192,14 @@ namespace Tests
                 AddMember(db, "Carl", 1);
             }))
             {
-                ControlTreeNode root = Find<ControlTreeView>(form, "familyTreeView").Nodes.Single();
+                ControlTreeView tree = Find<ControlTreeView>(form, "familyTreeView");
+                ControlTreeNode root = tree.Nodes.Single();
                 ControlTreeNode anna = root.Nodes[0];
                 ControlTreeNode carl = root.Nodes[1];
+                // Added in this form, before any left press: with one held, a real mouse move
+                // starts a drag.
+                ControlTreeNode dora = AddChild(tree, root, "Dora");
+                Cursor.Position = Point.Empty;
                 Raise(anna, "OnMouseDown", Press(MouseButtons.Left));
 
                 // Onto itself, its parent or its own child the drop is refused.
@@ -195,11 +215,20 @@ namespace Tests
                 Assert.Equal(DragDropEffects.Move, drop.Effect);
                 Raise(carl, "OnDragDrop", drop);
 
-                Assert.Equal(new[] { carl }, root.Nodes);
+                Assert.Equal(new[] { carl, dora }, root.Nodes);
                 ControlTreeNode moved = carl.Nodes.Single();
                 Assert.Equal("Anna", FirstName(moved));
                 Assert.Equal("Ben", FirstName(moved.Nodes.Single()));
                 Assert.Equal(4, Load(2, DemoDatabase).ParentID);
+
+                // Onto a member added and saved in this form.
+                Raise(carl, "OnMouseDown", Press(MouseButtons.Left));
+                DragEventArgs ontoDora = new DragEventArgs(new DataObject(DataFormats.Text, "4"), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move);
+                Raise(dora, "OnDragDrop", ontoDora);
+
+                Assert.Equal(new[] { dora }, root.Nodes);
+                Assert.Equal("Carl", FirstName(dora.Nodes.Single()));
+                Assert.Equal(5, Load(4, DemoDatabase).ParentID);
             }
         }
     }

@@ -154,9 +154,9 @@ namespace ControlTreeViewDemo
             if (MouseDwn)
             {
                 ControlTreeNode tn = (ControlTreeNode)sender;
-                // The node Tag holds the member ID, passed as text so the drop handler can read it
-                // back with DataFormats.Text.
-                tn.DoDragDrop(tn.Tag.ToString(), DragDropEffects.Move);
+                // The member ID, taken from the node's card, is passed as text so the drop handler
+                // can read it back with DataFormats.Text.
+                tn.DoDragDrop(((FamilyControl.FamilyControl)tn.Controls[0]).ID.ToString(), DragDropEffects.Move);
             }
             // The flag is cleared on every move, so a drag starts only from the first move after a
             // left press and not again until the next press.
@@ -169,13 +169,13 @@ namespace ControlTreeViewDemo
             // database, so the visible subtree always reflects the stored parent after the move.
             DragSource.Remove();
             long fID = Convert.ToInt64((string)e.Data.GetData(DataFormats.Text));
-            long toFamilyID = Convert.ToInt64(((ControlTreeNode)sender).Tag.ToString());
+            long toFamilyID = ((FamilyControl.FamilyControl)((ControlTreeNode)sender).Controls[0]).ID;
 
-            // The data carries the dragged member's ID as text (set in NodeMouseMove from the node
-            // Tag); the same ID is parsed again here for the new control, with the drop target's
+            // The data carries the dragged member's ID as text (set in NodeMouseMove from the node's
+            // card); the same ID is parsed again here for the new control, with the drop target's
             // ID as its parent.
             FamilyControl.FamilyControl f = new FamilyControl.FamilyControl(DBPath, Convert.ToInt64(
-                (string)e.Data.GetData(DataFormats.Text)), Convert.ToInt64(((ControlTreeNode)sender).Tag.ToString()), false);
+                (string)e.Data.GetData(DataFormats.Text)), toFamilyID, false);
             f.ChangeFamilyMemberParent(fID, toFamilyID);
 
             ControlTreeNode tNode = CreateNode((ControlTreeNode)sender, "Drag and Drop Node to change Parent", f);
@@ -231,8 +231,8 @@ namespace ControlTreeViewDemo
             {
                 // -2 is passed as the ID and the clicked node's ID as the parent; ParentID is set
                 // again on the next line.
-                FamilyControl.FamilyControl newFamPerson = new FamilyControl.FamilyControl(DBPath,-2, Convert.ToInt64(sn.Tag.ToString()), false);
-                newFamPerson.ParentID = Convert.ToInt64(sn.Tag.ToString());
+                FamilyControl.FamilyControl newFamPerson = new FamilyControl.FamilyControl(DBPath,-2, ((FamilyControl.FamilyControl)sn.Controls[0]).ID, false);
+                newFamPerson.ParentID = ((FamilyControl.FamilyControl)sn.Controls[0]).ID;
                 CreateNode(sn, "Drag and Drop Node to change Parent", newFamPerson);
             }
             else
