@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -63,11 +64,19 @@ namespace Tests
 
                 Raise(folderNode, "OnMouseDoubleClick", Press(MouseButtons.Left, 2));
 
-                string[] texts = folderNode.Nodes
+                Func<string[]> displayed = () => folderNode.Nodes
                     .Select(n => n.Controls[0].Controls.OfType<InfoBar>().Single().DisplayText).ToArray();
+                string[] texts = displayed();
                 Assert.Equal(2, texts.Length);
                 Assert.Contains(texts, t => t.EndsWith("% (" + 1f.ToString("N") + " MB) of total disk space."));
                 Assert.Contains(texts, t => t.EndsWith("% (" + 0f.ToString("N") + " MB) of total disk space."));
+
+                // Counted again, each folder gives the same size.
+                foreach (ControlTreeNode n in folderNode.Nodes)
+                {
+                    ((Directory)n.Controls[0]).CalcDirSize();
+                }
+                Assert.Equal(texts, displayed());
                 Assert.All(folderNode.Nodes, n => Assert.IsType<DirectoryInfo>(n.Tag));
                 Assert.All(folderNode.Nodes, n => Assert.IsType<Directory>(n.Controls[0]));
             }

@@ -177,10 +177,12 @@ namespace Cymeto.Windows.Controls
         }
 
         /// <summary>
-        /// Runs synchronously, so a large tree freezes the control until the walk ends.
+        /// Runs synchronously, so a large tree freezes the control until the walk ends. Each call
+        /// counts from zero, so a second call or a new directoryInfo gives that folder's own size.
         /// </summary>
         public void CalcDirSize()
         {
+            _dirSize = 0;
             GetDirectorySize(_directoryInfo);
             // Example: 5 GB on a 500 GB disk gives 1.00.
             _perOfDisk = (float)_dirSize / (float)_diskSize * 100.0f;

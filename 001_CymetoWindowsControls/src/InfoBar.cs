@@ -54,6 +54,7 @@ namespace Cymeto.Windows.Controls
                 barWidth = 1;
             }
             g.FillRectangle(barBrush, 0, 0, (int)barWidth, this.Height);
+            barBrush.Dispose();
         }
     }
 }
