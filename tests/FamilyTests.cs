@@ -184,6 +184,48 @@ namespace Tests
         }
 
         [Fact]
+        public void ASaveThatFailsStaysInEditModeAndTheNextSaveWrites()
+        {
+            using (ControlTreeViewDemo.ControlTreeViewDemo form = DemoForm())
+            {
+                ControlTreeView tree = Find<ControlTreeView>(form, "familyTreeView");
+                FamilyControl.FamilyControl john = (FamilyControl.FamilyControl)tree.Nodes.Single().Controls[0];
+                Find<Button>(john, "bEdit").PerformClick();
+                john.FirstName.Text = "Jack";
+
+                // Another writer holds the database until it closes; each save waits for it, then fails.
+                OleDbConnection writer = new OleDbConnection("Data Source=" + DemoDatabase);
+                OleDbCommand begin = new OleDbCommand();
+                begin.Connection = writer;
+                begin.CommandText = "BEGIN IMMEDIATE";
+                writer.Open();
+                begin.ExecuteNonQuery();
+                FamilyControl.FamilyControl anna;
+                try
+                {
+                    Find<Button>(john, "bSave").PerformClick();
+                    anna = (FamilyControl.FamilyControl)AddChild(tree, tree.Nodes.Single(), "Anna").Controls[0];
+                }
+                finally
+                {
+                    writer.Close();
+                }
+
+                Assert.True(john.FirstName.Visible);
+                Assert.True(anna.FirstName.Visible);
+                Assert.Equal("John", Load(1, DemoDatabase).FirstName.Text);
+                Assert.False(Load(1, DemoDatabase).GetFamilyMember(2));
+
+                Find<Button>(john, "bSave").PerformClick();
+                Find<Button>(anna, "bSave").PerformClick();
+                Assert.False(john.FirstName.Visible);
+                Assert.Equal("Jack", Load(1, DemoDatabase).FirstName.Text);
+                Assert.Equal("Anna", Load(2, DemoDatabase).FirstName.Text);
+                Assert.Equal(1, Load(2, DemoDatabase).ParentID);
+            }
+        }
+
+        [Fact]
         public void DraggingAMemberOntoAnotherMovesItWithItsChildren()
         {
             using (ControlTreeViewDemo.ControlTreeViewDemo form = DemoForm(db =>

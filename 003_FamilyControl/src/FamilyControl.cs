@@ -237,7 +237,7 @@ namespace FamilyControl
 
         /// <summary>
         /// With _ID of -1 this inserts a new row and assigns _ID. Otherwise it updates the row with
-        /// that ID.
+        /// that ID. Returns false, with the connection closed, when the insert or update fails.
         /// </summary>
         public bool SaveFamilyMember()
         {
@@ -346,7 +346,18 @@ namespace FamilyControl
                 }
 
                 Connection.Open();
-                cmdFamilyMember.ExecuteScalar();
+                // A failed insert gives the ID back, so the next save inserts again instead of
+                // updating a row that was never written.
+                try
+                {
+                    cmdFamilyMember.ExecuteScalar();
+                }
+                catch (Exception)
+                {
+                    Connection.Close();
+                    _ID = -1;
+                    return false;
+                }
                 Connection.Close();
                 // Reaching this line means the insert ran without throwing.
                 return true;
@@ -453,14 +464,16 @@ namespace FamilyControl
                 {
                     Connection.Open();
                 }
-                // Errors from the update are swallowed, and true is returned whether or not the
-                // row changed.
+                // A failed update returns false. Otherwise true is returned whether or not the row
+                // changed.
                 try
                 {
                     cmdFamilyMember.ExecuteScalar();
                 }
                 catch (Exception)
                 {
+                    Connection.Close();
+                    return false;
                 }
                
                 Connection.Close();
@@ -470,8 +483,8 @@ namespace FamilyControl
 
         /// <summary>
         /// Moves a row to a new parent. The value is written as given, so -1 is stored as -1 rather
-        /// than NULL as Save would do. Any error is swallowed and nothing is reported to the
-        /// caller.
+        /// than NULL as Save would do. Any error closes the connection and is swallowed; nothing is
+        /// reported to the caller.
         /// </summary>
         public void ChangeFamilyMemberParent(long id, long newParentID)
         {
@@ -494,6 +507,7 @@ namespace FamilyControl
             }
             catch (Exception)
             {
+                Connection.Close();
             }
         }
 
@@ -529,6 +543,7 @@ namespace FamilyControl
             }
             catch (Exception)
             {
+                Connection.Close();
                 return false;
             }
         }
@@ -598,12 +613,15 @@ namespace FamilyControl
 
         /// <summary>
         /// Save runs first, while the fields still hold the edits. The summary is then rebuilt, and
-        /// the control is redrawn out of edit mode.
+        /// the control is redrawn out of edit mode, or in it when the save failed, so the edits can
+        /// be saved again.
         /// </summary>
         private void bSave_Click(object sender, EventArgs e)
         {
-            SaveFamilyMember();
-            _EditMode = false;
+            if (SaveFamilyMember())
+            {
+                _EditMode = false;
+            }
             UpdateDescription();
             ResizeControl(_Expanded);
         }
@@ -695,7 +713,14 @@ namespace FamilyControl
             {
                 try
                 {
-                    Pic.Image = new Bitmap(openFileDialog1.FileName);
+                    // Read through memory, so the file is not held open while the image lives; the
+                    // image it replaces is disposed.
+                    Image old = Pic.Image;
+                    Pic.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(openFileDialog1.FileName)));
+                    if (old != null)
+                    {
+                        old.Dispose();
+                    }
                     Pic.SizeMode = PictureBoxSizeMode.Zoom;
                     // Marks the picture for the next update. Without this flag the update leaves
                     // Pic1 untouched.
@@ -722,7 +747,14 @@ namespace FamilyControl
             {
                 try
                 {
-                    SpousePic.Image = new Bitmap(openFileDialog1.FileName);
+                    // Read through memory, so the file is not held open while the image lives; the
+                    // image it replaces is disposed.
+                    Image old = SpousePic.Image;
+                    SpousePic.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(openFileDialog1.FileName)));
+                    if (old != null)
+                    {
+                        old.Dispose();
+                    }
                     SpousePic.SizeMode = PictureBoxSizeMode.Zoom;
                     // Same rule as Pic, for the Pic1Spouse column.
                     _picSpouseNew = true;
