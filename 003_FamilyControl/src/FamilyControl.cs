@@ -346,7 +346,7 @@ namespace FamilyControl
                 }
 
                 Connection.Open();
-                // A failed insert gives the ID back, so the next save inserts again instead of
+                // A failed insert sets _ID back to -1, so the next save inserts again instead of
                 // updating a row that was never written.
                 try
                 {
