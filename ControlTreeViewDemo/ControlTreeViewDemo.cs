@@ -281,7 +281,7 @@ namespace ControlTreeViewDemo
         /// Create a controltype based on the selectedItem value.
         /// </summary>
         /// <returns>Returns the selected Control</returns>
-        private Control CreateControl1()
+        private Control CreateSelectedControl()
         {
             if (controlBox.SelectedItem == null)
             {
@@ -351,7 +351,7 @@ namespace ControlTreeViewDemo
 
         private void addRoot_Click(object sender, EventArgs e)
         {
-            Control ctrl = CreateControl1();
+            Control ctrl = CreateSelectedControl();
             if (ctrl != null)
             {
                 controlTreeView1.Nodes.Add(new ControlTreeNode(ctrl));
@@ -366,7 +366,7 @@ namespace ControlTreeViewDemo
                 return;
             }
 
-            Control ctrl = CreateControl1();
+            Control ctrl = CreateSelectedControl();
             if (ctrl != null)
             {
                 controlTreeView1.SelectedNode.Nodes.Add(new ControlTreeNode(ctrl));
@@ -381,7 +381,7 @@ namespace ControlTreeViewDemo
                 return;
             }
 
-            Control ctrl = CreateControl1();
+            Control ctrl = CreateSelectedControl();
             if (ctrl != null)
             {
                 controlTreeView1.SelectedNode.Controls.Add(ctrl);
@@ -497,12 +497,12 @@ namespace ControlTreeViewDemo
                         DirectoryInfo root = drive.RootDirectory;
 
                         //Get all subdirectories from the root
-                        DirectoryInfo[] root1 = root.GetDirectories();
-                        for (int i = 0; i < root1.Length; i++)
+                        DirectoryInfo[] subdirectories = root.GetDirectories();
+                        for (int i = 0; i < subdirectories.Length; i++)
                         {
                             //Create a new Node for each directory
                             // Give the node the disksize of the drive to calculate the percentage
-                            ControlTreeNode cNode = CreateDirNode(root1[i],drive.TotalSize);
+                            ControlTreeNode cNode = CreateDirNode(subdirectories[i],drive.TotalSize);
                             //assign the new created Node as a child node
                             tNode.Nodes.Add(cNode);
 
@@ -536,13 +536,13 @@ namespace ControlTreeViewDemo
 
                         /// Now get the subdirectories of the 
                         /// directory which has to be expanded here.
-                        DirectoryInfo drive1 = (DirectoryInfo)tNode.Tag;
-                        DirectoryInfo[] root1 = drive1.GetDirectories();
-                        for (int i = 0; i < root1.Length; i++)
+                        DirectoryInfo directory = (DirectoryInfo)tNode.Tag;
+                        DirectoryInfo[] subdirectories = directory.GetDirectories();
+                        for (int i = 0; i < subdirectories.Length; i++)
                         {
                             //Create a new ControlTreeview and add it to the 
                             // treeview here in the tNode
-                            ControlTreeNode cNode = CreateDirNode(root1[i], diskSize);
+                            ControlTreeNode cNode = CreateDirNode(subdirectories[i], diskSize);
                             tNode.Nodes.Add(cNode);
                                 DiskSpaceTree.ScrollNodeIntoView(cNode);
                             Directory d = (Directory)cNode.Controls[0];

@@ -10,7 +10,7 @@ namespace Cymeto.Windows.Controls
     {
         private InfoBar infoBar1;
         private System.Windows.Forms.Label directoryName;
-        private System.Windows.Forms.PictureBox driveImg;
+        private System.Windows.Forms.PictureBox directoryImg;
         private DirectoryInfo _directoryInfo;
         private long _dirSize;
         private float _perOfDisk;
@@ -29,9 +29,9 @@ namespace Cymeto.Windows.Controls
         private void InitializeComponent()
         {
             this.directoryName = new System.Windows.Forms.Label();
-            this.driveImg = new System.Windows.Forms.PictureBox();
+            this.directoryImg = new System.Windows.Forms.PictureBox();
             this.infoBar1 = new Cymeto.Windows.Controls.InfoBar();
-            ((System.ComponentModel.ISupportInitialize)(this.driveImg)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.directoryImg)).BeginInit();
             this.SuspendLayout();
             // 
             // directoryName
@@ -44,15 +44,15 @@ namespace Cymeto.Windows.Controls
             this.directoryName.TabIndex = 4;
             this.directoryName.Text = "DirectoryName";
             // 
-            // driveImg
+            // directoryImg
             // 
-            this.driveImg.Image = global::Cymeto.Windows.Controls.Properties.Resources.directory;
-            this.driveImg.Location = new System.Drawing.Point(1, 1);
-            this.driveImg.Margin = new System.Windows.Forms.Padding(0);
-            this.driveImg.Name = "driveImg";
-            this.driveImg.Size = new System.Drawing.Size(61, 45);
-            this.driveImg.TabIndex = 3;
-            this.driveImg.TabStop = false;
+            this.directoryImg.Image = global::Cymeto.Windows.Controls.Properties.Resources.directory;
+            this.directoryImg.Location = new System.Drawing.Point(1, 1);
+            this.directoryImg.Margin = new System.Windows.Forms.Padding(0);
+            this.directoryImg.Name = "directoryImg";
+            this.directoryImg.Size = new System.Drawing.Size(61, 45);
+            this.directoryImg.TabIndex = 3;
+            this.directoryImg.TabStop = false;
             // 
             // infoBar1
             // 
@@ -73,11 +73,11 @@ namespace Cymeto.Windows.Controls
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.infoBar1);
             this.Controls.Add(this.directoryName);
-            this.Controls.Add(this.driveImg);
+            this.Controls.Add(this.directoryImg);
             this.Margin = new System.Windows.Forms.Padding(0);
             this.Name = "Directory";
             this.Size = new System.Drawing.Size(279, 48);
-            ((System.ComponentModel.ISupportInitialize)(this.driveImg)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.directoryImg)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
