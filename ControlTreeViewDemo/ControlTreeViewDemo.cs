@@ -172,10 +172,8 @@ namespace ControlTreeViewDemo
             long toFamilyID = ((FamilyControl.FamilyControl)((ControlTreeNode)sender).Controls[0]).ID;
 
             // The data carries the dragged member's ID as text (set in NodeMouseMove from the node's
-            // card); the same ID is parsed again here for the new control, with the drop target's
-            // ID as its parent.
-            FamilyControl.FamilyControl f = new FamilyControl.FamilyControl(DBPath, Convert.ToInt64(
-                (string)e.Data.GetData(DataFormats.Text)), toFamilyID, false);
+            // card); the new control takes that ID, with the drop target's ID as its parent.
+            FamilyControl.FamilyControl f = new FamilyControl.FamilyControl(DBPath, fID, toFamilyID, false);
             f.ChangeFamilyMemberParent(fID, toFamilyID);
 
             ControlTreeNode tNode = CreateNode((ControlTreeNode)sender, "Drag and Drop Node to change Parent", f);
@@ -465,7 +463,7 @@ namespace ControlTreeViewDemo
         {
             // Bytes to megabytes; below 1024 MB the value is shown in MB, else in GB. Example:
             // 5,368,709,120 bytes gives 5120 MB, shown as "5.00 GB".
-            float fSize = (float)size / 1024f / 1024f;
+            float fSize = size / 1024f / 1024f;
 
             if (fSize < 1024)   // Test if fSize < 1GB
             {
@@ -554,7 +552,7 @@ namespace ControlTreeViewDemo
             }
             catch (Exception x)
             {
-                MessageBox.Show(x.Message.ToString(), "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(x.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         

@@ -129,7 +129,7 @@ namespace Cymeto.Windows.Controls
 
         private String SizeToString(long size)
         {
-            float val = (long)size / (1024f * 1024f);
+            float val = size / (1024f * 1024f);
 
             if (val < 1024)
             {
@@ -185,9 +185,9 @@ namespace Cymeto.Windows.Controls
             _dirSize = 0;
             GetDirectorySize(_directoryInfo);
             // Example: 5 GB on a 500 GB disk gives 1.00.
-            _perOfDisk = (float)_dirSize / (float)_diskSize * 100.0f;
+            _perOfDisk = (float)_dirSize / _diskSize * 100.0f;
             this.infoBar1.PercentFull = _perOfDisk;
-            this.infoBar1.DisplayText = _perOfDisk.ToString("N") + "% (" + SizeToString(_dirSize) + ") of total disk space."; ;
+            this.infoBar1.DisplayText = _perOfDisk.ToString("N") + "% (" + SizeToString(_dirSize) + ") of total disk space.";
         }
     }
 }

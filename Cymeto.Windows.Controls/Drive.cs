@@ -120,7 +120,7 @@ namespace Cymeto.Windows.Controls
             // AvailableFreeSpace is the space free to the current user, so space held back by
             // quotas counts as used here.
             long diskSizeUsed = driveInfo.TotalSize - driveInfo.AvailableFreeSpace;
-            float diskPercUsed = (float)diskSizeUsed / (float)driveInfo.TotalSize;
+            float diskPercUsed = (float)diskSizeUsed / driveInfo.TotalSize;
             // Truncated to a whole percent, so a ratio of 0.876 gives 87.
             long bar = (long)(diskPercUsed * 100);
             this.infoBar1.PercentFull = bar;
@@ -151,7 +151,7 @@ namespace Cymeto.Windows.Controls
         {
             // Example: 1,610,612,736 bytes is 1536 MB, shown as "1.50 GB". "N" follows the current
             // culture.
-            float val = (long)size / (1024f * 1024f);
+            float val = size / (1024f * 1024f);
 
             if (val < 1024)
             {

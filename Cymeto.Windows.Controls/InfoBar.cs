@@ -46,7 +46,7 @@ namespace Cymeto.Windows.Controls
             Graphics g = e.Graphics;
             SolidBrush barBrush = new SolidBrush(_colorLeft);
             // For example, 25% of 215 px gives 53.75, drawn as 53 px.
-            float barWidth = (float)_percent / (float)100 * (float)this.Width;
+            float barWidth = _percent / 100 * this.Width;
             // Keeps small nonzero usage visible: 0.4% of 100 px is 0.4, which the int cast below
             // would draw as nothing.
             if(_percent > 0 && _percent < 1)

@@ -34,7 +34,7 @@ namespace FamilyControl
             set
             {
                 _DBPath = value;
-                _connection = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + _DBPath); ;
+                _connection = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + _DBPath);
             }
         }
 
@@ -816,13 +816,10 @@ namespace FamilyControl
         /// </summary>
         private static Image ConvertByteArrayToImage(byte[] byteArray)
         {
-            Image retVal;
-
             using (MemoryStream ms = new MemoryStream(byteArray, 0, byteArray.Length))
             {
                 ms.Write(byteArray, 0, byteArray.Length);
-                retVal = Image.FromStream(ms, true, true);
-                return retVal;
+                return Image.FromStream(ms, true, true);
             }
 
         }
