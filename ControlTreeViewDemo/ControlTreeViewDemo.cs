@@ -47,7 +47,7 @@ namespace ControlTreeViewDemo
         }
 
         /// <summary>
-        /// Create new ControlTreeNode with the given FamylyControl.
+        /// Create new ControlTreeNode with the given FamilyControl.
         /// </summary>
         /// <param name="parentNode">Parent <see "ControlTreeNode"/>.</param>
         /// <param name="toolTipText">The ToolTipText.</param>
@@ -426,7 +426,7 @@ namespace ControlTreeViewDemo
         /// Create a new ControlTreeNode and assign the given DriveInfo to it.
         /// </summary>
         /// <param name="driveInfo">Given DriveInfo.</param>
-        /// <returns>Returns the new created <see "ControlTreeView"/>.</returns>
+        /// <returns>Returns the new created <see "ControlTreeNode"/>.</returns>
         public ControlTreeNode CreateDriveNode(DriveInfo driveInfo)
         {
             try
